@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
@@ -20,5 +21,10 @@ static class Play
 			Console.SetOut (console);
 		}
 		return output.ToString ();
+	}
+
+	public static string Times (int count, string command)
+	{
+		return string.Join ("\n", Enumerable.Repeat (command, count));
 	}
 }

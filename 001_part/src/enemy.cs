@@ -24,7 +24,7 @@ public class enemy : MonoBehaviour {
 
 	void Start () {
 		// Higher levels give a shorter delay, so attacks come more often; for any other level the
-		// field default of 5 stays and delaytemp is not set here.
+		// field default of 5 stays.
 		if(PlayerPrefs.GetInt("level")==1)
 		{delay=10;
 			print("Level 1");
@@ -50,6 +50,7 @@ public class enemy : MonoBehaviour {
 		{delay=5;
 			print("Level 6");
 						delaytemp=delay;}
+		delaytemp=delay;
 
 		playercur_Health = max_Health;
 		IsRunning = true;

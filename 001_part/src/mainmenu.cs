@@ -93,14 +93,15 @@ public class mainmenu : MonoBehaviour
 	{
 		AudioSource.PlayClipAtPoint (btnPressSound,transform.position);
      lvlSelected = levelNumber;
+	PlayerPrefs.SetInt("level", levelNumber);
 	// Loads by build index 1, so the build scene order must keep the gameplay scene at that index.
 	Application.LoadLevel(1);
 	}
 
 	public void StopAllAudio()
 	{
-		// AllAudioSources is never assigned in this class, so it must be set before this is
-		// called.
+		// Every audio source of the loaded scene.
+		AllAudioSources = FindObjectsOfType<AudioSource> ();
 		foreach (var src in AllAudioSources) {
 			src.Stop ();
 			src.enabled = false;
