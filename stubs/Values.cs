@@ -100,15 +100,7 @@ namespace UnityEngine
 	{
 		public float r, g, b, a;
 
-		public Color (float r, float g, float b, float a)
-		{
-			this.r = r;
-			this.g = g;
-			this.b = b;
-			this.a = a;
-		}
-
-		public static Color yellow { get { return new Color (1f, 0.92f, 0.016f, 1f); } }
+		public static Color yellow { get { return new Color { r = 1f, g = 0.92f, b = 0.016f, a = 1f }; } }
 	}
 
 	public struct Ray
