@@ -129,7 +129,7 @@ namespace UnityEngine
 				script.awoken = true;
 				Send (script, "Awake");
 			}
-			foreach (var script in Scripts ().Where (s => !s.started && s.enabled)) {
+			foreach (var script in Scripts ().Where (s => s.awoken && !s.started && s.enabled)) {
 				script.started = true;
 				Send (script, "Start");
 			}
