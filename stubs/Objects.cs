@@ -212,8 +212,15 @@ namespace UnityEngine
 			isPlaying = false;
 		}
 
+		/// <summary>
+		/// A "One shot audio" object plays the clip. With no audio here it never ends, as while the
+		/// listener is paused.
+		/// </summary>
 		public static void PlayClipAtPoint (AudioClip clip, Vector3 position)
 		{
+			var oneShot = new GameObject ("One shot audio");
+			oneShot.transform.position = position;
+			oneShot.AddComponent<AudioSource> ().Play ();
 		}
 	}
 

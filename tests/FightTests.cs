@@ -57,6 +57,7 @@ public class FightTests
 		Assert.True (AudioListener.pause);
 		Assert.Equal (2, PlayerPrefs.GetInt ("LockedLevel2"));
 		Assert.Equal (interstitials + 1, ads.interstitialsShown);
+		Assert.Single (Engine.Objects, o => o.name == "One shot audio");
 
 		Play.Commands ("call MainMenu levelOpen 1", "frames 1", Play.Times (10, "hit player enemy"), "tap 200 250");
 		Assert.Equal (0, Application.loadedLevel);
@@ -89,6 +90,9 @@ public class FightTests
 
 		Play.Commands ("call MainMenu levelOpen 1", "frames 1", "tap 380 20", "tap 600 250");
 		Assert.Equal (0, Application.loadedLevel);
+
+		Play.BothFallInOneFrame ("call MainMenu levelOpen 1");
+		Assert.Equal (0, Time.timeScale);
 	}
 
 	[Fact]

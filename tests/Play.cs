@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
@@ -26,5 +27,16 @@ static class Play
 	public static string Times (int count, string command)
 	{
 		return string.Join ("\n", Enumerable.Repeat (command, count));
+	}
+
+	/// <summary>
+	/// Both fighters take their tenth hit in the same physics step before a frame runs.
+	/// </summary>
+	public static void BothFallInOneFrame (string level)
+	{
+		Commands (level, "frames 1", Times (9, "hit player enemy"), Times (9, "hit enemy player"));
+		GameObject.Find ("player").SendMessage ("OnTriggerEnter", GameObject.Find ("enemy").GetComponent<Collider> ());
+		GameObject.Find ("enemy").SendMessage ("OnTriggerEnter", GameObject.Find ("player").GetComponent<Collider> ());
+		Engine.Frame ();
 	}
 }

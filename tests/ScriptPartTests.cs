@@ -53,6 +53,9 @@ public class ScriptPartTests
 		Play.Commands (level1, "hold 700 400 1", "frames 1");
 		Assert.Equal ("attack", Playing ("player"));
 
+		Play.Commands (level1, "hold 700 400 1", "frames 2");
+		Assert.Equal ("idle", Playing ("player"));
+
 		Play.Commands (level1, "key RightArrow 6");
 		Assert.Equal (0.1f, GameObject.Find ("player").transform.position.x, 3);
 
@@ -64,6 +67,10 @@ public class ScriptPartTests
 		Assert.Equal (0, Time.timeScale);
 		Assert.Equal (2, PlayerPrefs.GetInt ("LockedLevel2"));
 		Assert.Equal (interstitials, ads.interstitialsShown);
+		Assert.Single (Engine.Objects, o => o.name == "One shot audio");
+
+		Play.BothFallInOneFrame (level1);
+		Assert.Equal (0, Time.timeScale);
 
 		Play.Commands (level1, "frames 1", Play.Times (10, "hit player enemy"), "tap 600 250");
 		Assert.Equal (3, Application.loadedLevel);

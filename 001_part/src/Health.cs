@@ -20,9 +20,8 @@ public class Health : MonoBehaviour
 
 	void decreasehealt ()
 	{
-		// Nothing stops at zero, so with max 100 the bar shrinks 0.02 per tick and goes negative
-		// after 50 ticks.
-		cur_Health -= 2;
+		// With max 100 the bar shrinks 0.02 per tick and stays empty at zero after 50 ticks.
+		cur_Health = Mathf.Max (0, cur_Health - 2);
 		float Helath_pct = cur_Health / max_Health;
 		SethealthBar (Helath_pct);
 	}

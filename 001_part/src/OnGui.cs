@@ -80,11 +80,11 @@ public class OnGui : MonoBehaviour
 		if (enemy.playercur_Health < 1) {
 			isCrashed = true;
 		}
-		if (player.enemycur_Health < 1) {
+		// The win counts once, and only if the round was not lost in the same frame, so the clip
+		// plays once.
+		if (player.enemycur_Health < 1 && !levelCompleted && !isCrashed) {
 			print ("level finished");
 			levelCompleted = true;
-			// Runs every frame while the enemy is below 1 health, so the clip starts again each
-			// frame; timeScale 0 does not stop Update.
 			AudioSource.PlayClipAtPoint (winningSound, transform.position);
 		}
 

@@ -195,6 +195,7 @@ public class LevelsMenuScript : MonoBehaviour
 		// the level is unlocked.
 		if (GUI.Button(position, string.Empty, lvltextur) && !flag)
 		{
+			this.isLoadingLevel = true;
 			StartCoroutine(Load());
 			// Scene index 2 is always loaded, whatever level was picked. The picked number goes
 			// into the "level" key, which OnGui reads to unlock level + 1.

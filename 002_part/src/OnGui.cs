@@ -68,7 +68,8 @@ public class OnGui : MonoBehaviour
 		{
 			OnGui.isCrashed = true;
 		}
-		if (player.enemycur_Health < 1f)
+		// The win counts once, and only if the round was not lost in the same frame.
+		if (player.enemycur_Health < 1f && !OnGui.levelCompleted && !OnGui.isCrashed)
 		{
 			print("level finished");
 			OnGui.levelCompleted = true;

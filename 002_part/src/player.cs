@@ -52,6 +52,8 @@ public class player : MonoBehaviour {
 		// Touch input is read in LateUpdate, so the flags it sets drive animation only in the next
 		// frame's Update.
 		distance = Vector3.Distance (transform.position, TargetPos.transform.position);
+		// With no finger down, the fighter stops attacking and walking.
+		isattack = isanimated = false;
 		for (int i=0; i < Input.touchCount; i++) {
 			Touch touch = Input.GetTouch (i);
 			// Touch positions start at the bottom of the screen and GUI rects at the top, so y is
