@@ -46,7 +46,7 @@ public class LevelsMenuScript : MonoBehaviour
 	public Texture2D backgroundScreen1;
 	private AsyncOperation asyncOperation;
 	private bool isLoadingLevel;
-	public int Page; /*System.Int32*/
+	public int Page;
 	public GUIStyle NextStyle;
 	public GUIStyle BackStyle;
 	public GUIStyle labels;

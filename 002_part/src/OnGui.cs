@@ -13,16 +13,16 @@ public class OnGui : MonoBehaviour
 	public static bool isCrashed;
 	public static bool isPaused;
 	public AudioClip winningSound;
-	private Texture2D timer_bg; /*UnityEngine.Texture2D*/
-	private Texture2D levelCompleted_texture; /*UnityEngine.Texture2D*/
-	private Texture2D levelfailedtxture; /*UnityEngine.Texture2D*/
-	private Texture2D LevelPausedTexture; /*UnityEngine.Texture2D*/
+	private Texture2D timer_bg;
+	private Texture2D levelCompleted_texture;
+	private Texture2D levelfailedtxture;
+	private Texture2D LevelPausedTexture;
 	public GUIStyle LevelsButtonStyle;
 	public GUIStyle RestartButtonStyle;
 	public GUIStyle NextButtonStyle;
 	public GUIStyle ResumeButtonStyle;
 	public GUIStyle PausedButtonStyle;
-	public GameObject[] prefebsArray; /*UnityEngine.GameObject*/
+	public GameObject[] prefebsArray;
 
 	public virtual void Awake()
 	{

@@ -6,23 +6,23 @@ using UnityEngine;
 [System.Serializable]
 public class enemy : MonoBehaviour
 {
-	public float max_Health; /*System.Single*/
+	public float max_Health;
 	/// <summary>
 	/// This is static and shared by all enemies, and OnGui reads it. Every enemy's Start resets it
 	/// to that enemy's max_Health.
 	/// </summary>
-	public static float playercur_Health; /*System.Single*/
-	public GameObject healthBar; /*UnityEngine.GameObject*/
-	public bool IsRunning; /*System.Boolean*/
-	public bool IsAttacking; /*System.Boolean*/
-	private float distance; /*System.Single*/
-	private bool isnaimated; /*System.Boolean*/
-	public static bool Eanim; /*System.Boolean*/
-	private int delay; /*System.Int32*/
-	private Ray ray; /*UnityEngine.Ray*/
-	public GameObject TargetPos; /*UnityEngine.GameObject*/
-	private RaycastHit hit; /*UnityEngine.RaycastHit*/
-	private Transform capsTrans; /*UnityEngine.Transform*/
+	public static float playercur_Health;
+	public GameObject healthBar;
+	public bool IsRunning;
+	public bool IsAttacking;
+	private float distance;
+	private bool isnaimated;
+	public static bool Eanim;
+	private int delay;
+	private Ray ray;
+	public GameObject TargetPos;
+	private RaycastHit hit;
+	private Transform capsTrans;
 
 	public enemy()
 	{
