@@ -69,52 +69,52 @@ public class LevelsMenuScript : MonoBehaviour
 		// Resource paths are relative to a Resources folder. A missing asset yields null, and that
 		// style or texture then draws nothing.
 		this.backgroundScreen1 = (Texture2D) Resources.Load("LevelsMenu/LevelScreen");
-		((GUIStyleState) this.NextStyle.normal).background = (Texture2D) Resources.Load("LevelsMenu/back arrow");
-		((GUIStyleState) this.NextStyle.hover).background = (Texture2D) Resources.Load("LevelsMenu/back arrow");
-		((GUIStyleState) this.NextStyle.active).background = (Texture2D) Resources.Load("LevelsMenu/fback arrow");
-		((GUIStyleState) this.BackStyle.normal).background = (Texture2D) Resources.Load("LevelsMenu/forword arrow");
-		((GUIStyleState) this.BackStyle.hover).background = (Texture2D) Resources.Load("LevelsMenu/forword arrow");
-		((GUIStyleState) this.BackStyle.active).background = (Texture2D) Resources.Load("LevelsMenu/forword arrow");
-		((GUIStyleState) this.backButtonStyle.normal).background = (Texture2D) Resources.Load("LevelsMenu/back");
-		((GUIStyleState) this.backButtonStyle.hover).background = (Texture2D) Resources.Load("LevelsMenu/back");
-		((GUIStyleState) this.backButtonStyle.active).background = (Texture2D) Resources.Load("LevelsMenu/back");
-		((GUIStyleState) this.level1Texture.normal).background = (Texture2D) Resources.Load("LevelsMenu/level1");
-		((GUIStyleState) this.level1Texture.hover).background = (Texture2D) Resources.Load("LevelsMenu/level1");
-		((GUIStyleState) this.level1Texture.active).background = (Texture2D) Resources.Load("LevelsMenu/level1");
-		((GUIStyleState) this.level2Texture.normal).background = (Texture2D) Resources.Load("LevelsMenu/level2");
-		((GUIStyleState) this.level2Texture.hover).background = (Texture2D) Resources.Load("LevelsMenu/level2");
-		((GUIStyleState) this.level2Texture.active).background = (Texture2D) Resources.Load("LevelsMenu/level2");
-		((GUIStyleState) this.level3Texture.normal).background = (Texture2D) Resources.Load("LevelsMenu/level3");
-		((GUIStyleState) this.level3Texture.hover).background = (Texture2D) Resources.Load("LevelsMenu/level3");
-		((GUIStyleState) this.level3Texture.active).background = (Texture2D) Resources.Load("LevelsMenu/level3");
-		((GUIStyleState) this.level4Texture.normal).background = (Texture2D) Resources.Load("LevelsMenu/level4");
-		((GUIStyleState) this.level4Texture.hover).background = (Texture2D) Resources.Load("LevelsMenu/level4-ON");
-		((GUIStyleState) this.level4Texture.active).background = (Texture2D) Resources.Load("LevelsMenu/level4-ON");
-		((GUIStyleState) this.level5Texture.normal).background = (Texture2D) Resources.Load("LevelsMenu/level5");
-		((GUIStyleState) this.level5Texture.hover).background = (Texture2D) Resources.Load("LevelsMenu/level5-ON");
-		((GUIStyleState) this.level5Texture.active).background = (Texture2D) Resources.Load("LevelsMenu/level5-ON");
-		((GUIStyleState) this.level6Texture.normal).background = (Texture2D) Resources.Load("LevelsMenu/level6");
-		((GUIStyleState) this.level6Texture.hover).background = (Texture2D) Resources.Load("LevelsMenu/level6");
-		((GUIStyleState) this.level6Texture.active).background = (Texture2D) Resources.Load("LevelsMenu/level6");
-		((GUIStyleState) this.level7Texture.normal).background = (Texture2D) Resources.Load("LevelsMenu/level7");
-		((GUIStyleState) this.level7Texture.hover).background = (Texture2D) Resources.Load("LevelsMenu/level7-ON");
-		((GUIStyleState) this.level7Texture.active).background = (Texture2D) Resources.Load("LevelsMenu/level7-ON");
-		((GUIStyleState) this.level8Texture.normal).background = (Texture2D) Resources.Load("LevelsMenu/level8");
-		((GUIStyleState) this.level8Texture.hover).background = (Texture2D) Resources.Load("LevelsMenu/level8-ON");
-		((GUIStyleState) this.level8Texture.active).background = (Texture2D) Resources.Load("LevelsMenu/level8-ON");
-		((GUIStyleState) this.level9Texture.normal).background = (Texture2D) Resources.Load("LevelsMenu/level9");
-		((GUIStyleState) this.level9Texture.hover).background = (Texture2D) Resources.Load("LevelsMenu/level9");
-		((GUIStyleState) this.level9Texture.active).background = (Texture2D) Resources.Load("LevelsMenu/level9");
-		((GUIStyleState) this.level10Texture.normal).background = (Texture2D) Resources.Load("LevelsMenu/level10");
-		((GUIStyleState) this.level10Texture.hover).background = (Texture2D) Resources.Load("LevelsMenu/level10");
-		((GUIStyleState) this.level10Texture.active).background = (Texture2D) Resources.Load("LevelsMenu/level10");
+		this.NextStyle.normal.background = (Texture2D) Resources.Load("LevelsMenu/back arrow");
+		this.NextStyle.hover.background = (Texture2D) Resources.Load("LevelsMenu/back arrow");
+		this.NextStyle.active.background = (Texture2D) Resources.Load("LevelsMenu/fback arrow");
+		this.BackStyle.normal.background = (Texture2D) Resources.Load("LevelsMenu/forword arrow");
+		this.BackStyle.hover.background = (Texture2D) Resources.Load("LevelsMenu/forword arrow");
+		this.BackStyle.active.background = (Texture2D) Resources.Load("LevelsMenu/forword arrow");
+		this.backButtonStyle.normal.background = (Texture2D) Resources.Load("LevelsMenu/back");
+		this.backButtonStyle.hover.background = (Texture2D) Resources.Load("LevelsMenu/back");
+		this.backButtonStyle.active.background = (Texture2D) Resources.Load("LevelsMenu/back");
+		this.level1Texture.normal.background = (Texture2D) Resources.Load("LevelsMenu/level1");
+		this.level1Texture.hover.background = (Texture2D) Resources.Load("LevelsMenu/level1");
+		this.level1Texture.active.background = (Texture2D) Resources.Load("LevelsMenu/level1");
+		this.level2Texture.normal.background = (Texture2D) Resources.Load("LevelsMenu/level2");
+		this.level2Texture.hover.background = (Texture2D) Resources.Load("LevelsMenu/level2");
+		this.level2Texture.active.background = (Texture2D) Resources.Load("LevelsMenu/level2");
+		this.level3Texture.normal.background = (Texture2D) Resources.Load("LevelsMenu/level3");
+		this.level3Texture.hover.background = (Texture2D) Resources.Load("LevelsMenu/level3");
+		this.level3Texture.active.background = (Texture2D) Resources.Load("LevelsMenu/level3");
+		this.level4Texture.normal.background = (Texture2D) Resources.Load("LevelsMenu/level4");
+		this.level4Texture.hover.background = (Texture2D) Resources.Load("LevelsMenu/level4-ON");
+		this.level4Texture.active.background = (Texture2D) Resources.Load("LevelsMenu/level4-ON");
+		this.level5Texture.normal.background = (Texture2D) Resources.Load("LevelsMenu/level5");
+		this.level5Texture.hover.background = (Texture2D) Resources.Load("LevelsMenu/level5-ON");
+		this.level5Texture.active.background = (Texture2D) Resources.Load("LevelsMenu/level5-ON");
+		this.level6Texture.normal.background = (Texture2D) Resources.Load("LevelsMenu/level6");
+		this.level6Texture.hover.background = (Texture2D) Resources.Load("LevelsMenu/level6");
+		this.level6Texture.active.background = (Texture2D) Resources.Load("LevelsMenu/level6");
+		this.level7Texture.normal.background = (Texture2D) Resources.Load("LevelsMenu/level7");
+		this.level7Texture.hover.background = (Texture2D) Resources.Load("LevelsMenu/level7-ON");
+		this.level7Texture.active.background = (Texture2D) Resources.Load("LevelsMenu/level7-ON");
+		this.level8Texture.normal.background = (Texture2D) Resources.Load("LevelsMenu/level8");
+		this.level8Texture.hover.background = (Texture2D) Resources.Load("LevelsMenu/level8-ON");
+		this.level8Texture.active.background = (Texture2D) Resources.Load("LevelsMenu/level8-ON");
+		this.level9Texture.normal.background = (Texture2D) Resources.Load("LevelsMenu/level9");
+		this.level9Texture.hover.background = (Texture2D) Resources.Load("LevelsMenu/level9");
+		this.level9Texture.active.background = (Texture2D) Resources.Load("LevelsMenu/level9");
+		this.level10Texture.normal.background = (Texture2D) Resources.Load("LevelsMenu/level10");
+		this.level10Texture.hover.background = (Texture2D) Resources.Load("LevelsMenu/level10");
+		this.level10Texture.active.background = (Texture2D) Resources.Load("LevelsMenu/level10");
 		// Level buttons 11 to 20 never get textures here and are never drawn by MapMenu.
 		this.LoadingLevelTexture = (Texture) Resources.Load("loading");
 		this.LevelLockedTexture = (Texture) Resources.Load("LevelsMenu/locked");
 		this.levelFrame = (Texture2D) Resources.Load("bg-frame");
 		this.StarTexture = (Texture) Resources.Load("off-stars");
 		this.StarActiveTexture = (Texture) Resources.Load("on-stars");
-		((GUIStyleState) this.labels.normal).textColor = Color.yellow;
+		this.labels.normal.textColor = Color.yellow;
 		// Font size follows the shorter screen side, for example 720 / 15 = 48 px.
 		this.labels.fontSize = this.GetFontSize(15f);
 		this.labels.alignment = TextAnchor.MiddleCenter;
@@ -234,7 +234,7 @@ public class LevelsMenuScript : MonoBehaviour
 		}
 		if (flag)
 		{
-			((GUIStyleState) this.buttonStyle.normal).background = (Texture2D) this.LevelLockedTexture;
+			this.buttonStyle.normal.background = (Texture2D) this.LevelLockedTexture;
 			// The padlock uses the page 1 size of 90x110 even on page 2, where buttons are
 			// 220x120. Its empty handler only absorbs the click.
 			if (GUI.Button(new Rect(x + (float) this.GetWidth(0f), y + (float) this.GetHeight(0), (float) this.GetWidth(90f), (float) this.GetHeight(110)), string.Empty, this.buttonStyle))

@@ -38,24 +38,24 @@ public class OnGui : MonoBehaviour
 		// Time may still be frozen at 0 by the previous level's dialog, so it is restarted here.
 		Time.timeScale = 1f;
 		this.timer_bg = Resources.Load("gameplay/time") as Texture2D;
-		((GUIStyleState) this.PausedButtonStyle.normal).background = Resources.Load("gameplay/pause-off") as Texture2D;
-		((GUIStyleState) this.PausedButtonStyle.hover).background = Resources.Load("gameplay/pause-off") as Texture2D;
-		((GUIStyleState) this.PausedButtonStyle.active).background = Resources.Load("gameplay/pause-off") as Texture2D;
+		this.PausedButtonStyle.normal.background = Resources.Load("gameplay/pause-off") as Texture2D;
+		this.PausedButtonStyle.hover.background = Resources.Load("gameplay/pause-off") as Texture2D;
+		this.PausedButtonStyle.active.background = Resources.Load("gameplay/pause-off") as Texture2D;
 		this.levelCompleted_texture = Resources.Load("gameplay/level-cmplted-frame") as Texture2D;
 		this.levelfailedtxture = Resources.Load("gameplay/failed-frame") as Texture2D;
 		this.LevelPausedTexture = Resources.Load("gameplay/pause-menu-frame") as Texture2D;
-		((GUIStyleState) this.LevelsButtonStyle.normal).background = Resources.Load("gameplay/main-menu-btn-on") as Texture2D;
-		((GUIStyleState) this.LevelsButtonStyle.hover).background = Resources.Load("gameplay/main-menu-btn-on") as Texture2D;
-		((GUIStyleState) this.LevelsButtonStyle.active).background = Resources.Load("gameplay/main-menu-btn-on") as Texture2D;
-		((GUIStyleState) this.RestartButtonStyle.normal).background = Resources.Load("gameplay/restart-btn-on") as Texture2D;
-		((GUIStyleState) this.RestartButtonStyle.hover).background = Resources.Load("gameplay/restart-btn-on") as Texture2D;
-		((GUIStyleState) this.RestartButtonStyle.active).background = Resources.Load("gameplay/restart-btn-on") as Texture2D;
-		((GUIStyleState) this.NextButtonStyle.normal).background = Resources.Load("gameplay/next-btn-on") as Texture2D;
-		((GUIStyleState) this.NextButtonStyle.hover).background = Resources.Load("gameplay/next-btn-on") as Texture2D;
-		((GUIStyleState) this.NextButtonStyle.active).background = Resources.Load("gameplay/next-btn-on") as Texture2D;
-		((GUIStyleState) this.ResumeButtonStyle.normal).background = Resources.Load("gameplay/resume-btn-on") as Texture2D;
-		((GUIStyleState) this.ResumeButtonStyle.hover).background = Resources.Load("gameplay/resume-btn-on") as Texture2D;
-		((GUIStyleState) this.ResumeButtonStyle.active).background = Resources.Load("gameplay/resume-btn-on") as Texture2D;
+		this.LevelsButtonStyle.normal.background = Resources.Load("gameplay/main-menu-btn-on") as Texture2D;
+		this.LevelsButtonStyle.hover.background = Resources.Load("gameplay/main-menu-btn-on") as Texture2D;
+		this.LevelsButtonStyle.active.background = Resources.Load("gameplay/main-menu-btn-on") as Texture2D;
+		this.RestartButtonStyle.normal.background = Resources.Load("gameplay/restart-btn-on") as Texture2D;
+		this.RestartButtonStyle.hover.background = Resources.Load("gameplay/restart-btn-on") as Texture2D;
+		this.RestartButtonStyle.active.background = Resources.Load("gameplay/restart-btn-on") as Texture2D;
+		this.NextButtonStyle.normal.background = Resources.Load("gameplay/next-btn-on") as Texture2D;
+		this.NextButtonStyle.hover.background = Resources.Load("gameplay/next-btn-on") as Texture2D;
+		this.NextButtonStyle.active.background = Resources.Load("gameplay/next-btn-on") as Texture2D;
+		this.ResumeButtonStyle.normal.background = Resources.Load("gameplay/resume-btn-on") as Texture2D;
+		this.ResumeButtonStyle.hover.background = Resources.Load("gameplay/resume-btn-on") as Texture2D;
+		this.ResumeButtonStyle.active.background = Resources.Load("gameplay/resume-btn-on") as Texture2D;
 	}
 
 	/// <summary>
