@@ -90,7 +90,7 @@ public class OnGui : MonoBehaviour
 
 	public virtual void GameplayGui()
 	{
-		if (GUI.Button(new Rect(0.44f * (float) Screen.width, 0.01f * (float) Screen.height, 0.07f * (float) Screen.width, 0.07f * (float) Screen.height), string.Empty, this.PausedButtonStyle))
+		if (GUI.Button(new Rect(0.44f * Screen.width, 0.01f * Screen.height, 0.07f * Screen.width, 0.07f * Screen.height), string.Empty, this.PausedButtonStyle))
 		{
 			OnGui.isPaused = true;
 		}
@@ -132,16 +132,16 @@ public class OnGui : MonoBehaviour
 	{
 		if (dialog == eDialogs.Success)
 		{
-			GUI.DrawTexture(new Rect(0f, 0f, (float) (Screen.width * 1), (float) (Screen.height * 1)), this.levelCompleted_texture);
-			if (GUI.Button(new Rect((float) Screen.width * 0.15f, (float) Screen.height * 0.43f, (float) Screen.width * 0.2f, (float) Screen.height * 0.18f), string.Empty, this.LevelsButtonStyle))
+			GUI.DrawTexture(new Rect(0f, 0f, (Screen.width * 1), (Screen.height * 1)), this.levelCompleted_texture);
+			if (GUI.Button(new Rect(Screen.width * 0.15f, Screen.height * 0.43f, Screen.width * 0.2f, Screen.height * 0.18f), string.Empty, this.LevelsButtonStyle))
 			{
 				Application.LoadLevel("MainMenu");
 			}
-			if (GUI.Button(new Rect((float) Screen.width * 0.4f, (float) Screen.height * 0.43f, (float) Screen.width * 0.2f, (float) Screen.height * 0.18f), string.Empty, this.RestartButtonStyle))
+			if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.43f, Screen.width * 0.2f, Screen.height * 0.18f), string.Empty, this.RestartButtonStyle))
 			{
 				Application.LoadLevel(Application.loadedLevel);
 			}
-			if (GUI.Button(new Rect((float) Screen.width * 0.66f, (float) Screen.height * 0.43f, (float) Screen.width * 0.2f, (float) Screen.height * 0.18f), string.Empty, this.NextButtonStyle))
+			if (GUI.Button(new Rect(Screen.width * 0.66f, Screen.height * 0.43f, Screen.width * 0.2f, Screen.height * 0.18f), string.Empty, this.NextButtonStyle))
 			{
 				// "Next" loads the following scene index, so levels must be in consecutive build
 				// order.
@@ -150,20 +150,20 @@ public class OnGui : MonoBehaviour
 		}
 		else if (dialog == eDialogs.Crashed)
 		{
-			GUI.DrawTexture(new Rect(0f, 0f, (float) (Screen.width * 1), (float) (Screen.height * 1)), this.levelfailedtxture);
-			if (GUI.Button(new Rect((float) Screen.width * 0.58f, (float) Screen.height * 0.43f, (float) Screen.width * 0.2f, (float) Screen.height * 0.18f), string.Empty, this.RestartButtonStyle))
+			GUI.DrawTexture(new Rect(0f, 0f, (Screen.width * 1), (Screen.height * 1)), this.levelfailedtxture);
+			if (GUI.Button(new Rect(Screen.width * 0.58f, Screen.height * 0.43f, Screen.width * 0.2f, Screen.height * 0.18f), string.Empty, this.RestartButtonStyle))
 			{
 				Application.LoadLevel(Application.loadedLevel);
 			}
-			if (GUI.Button(new Rect((float) Screen.width * 0.23f, (float) Screen.height * 0.43f, (float) Screen.width * 0.2f, (float) Screen.height * 0.18f), string.Empty, this.LevelsButtonStyle))
+			if (GUI.Button(new Rect(Screen.width * 0.23f, Screen.height * 0.43f, Screen.width * 0.2f, Screen.height * 0.18f), string.Empty, this.LevelsButtonStyle))
 			{
 				Application.LoadLevel("MainMenu");
 			}
 		}
 		else if (dialog == eDialogs.Paused)
 		{
-			GUI.DrawTexture(new Rect(0f, 0f, (float) (Screen.width * 1), (float) (Screen.height * 1)), this.LevelPausedTexture);
-			if (GUI.Button(new Rect((float) Screen.width * 0.15f, (float) Screen.height * 0.43f, (float) Screen.width * 0.2f, (float) Screen.height * 0.18f), string.Empty, this.ResumeButtonStyle))
+			GUI.DrawTexture(new Rect(0f, 0f, (Screen.width * 1), (Screen.height * 1)), this.LevelPausedTexture);
+			if (GUI.Button(new Rect(Screen.width * 0.15f, Screen.height * 0.43f, Screen.width * 0.2f, Screen.height * 0.18f), string.Empty, this.ResumeButtonStyle))
 			{
 				// Resume undoes all three pause effects. Clearing isPaused stops DialogGUI from
 				// freezing time again on the next pass.
@@ -171,11 +171,11 @@ public class OnGui : MonoBehaviour
 				Time.timeScale = 1f;
 				AudioListener.pause = false;
 			}
-			if (GUI.Button(new Rect((float) Screen.width * 0.4f, (float) Screen.height * 0.43f, (float) Screen.width * 0.2f, (float) Screen.height * 0.18f), string.Empty, this.RestartButtonStyle))
+			if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.43f, Screen.width * 0.2f, Screen.height * 0.18f), string.Empty, this.RestartButtonStyle))
 			{
 				Application.LoadLevel(Application.loadedLevel);
 			}
-			if (GUI.Button(new Rect((float) Screen.width * 0.66f, (float) Screen.height * 0.43f, (float) Screen.width * 0.2f, (float) Screen.height * 0.18f), string.Empty, this.LevelsButtonStyle))
+			if (GUI.Button(new Rect(Screen.width * 0.66f, Screen.height * 0.43f, Screen.width * 0.2f, Screen.height * 0.18f), string.Empty, this.LevelsButtonStyle))
 			{
 				Application.LoadLevel("MainMenu");
 			}

@@ -63,7 +63,7 @@ public class enemy : MonoBehaviour
 			this.Running();
 		}
 		// No attacks once player health reaches 0.
-		if ((!this.IsAttacking || !(enemy.playercur_Health > 0f)))
+		if (!this.IsAttacking || !(enemy.playercur_Health > 0f))
 		{
 			return;
 		}
@@ -82,7 +82,7 @@ public class enemy : MonoBehaviour
 		// Counts frames, not time, so the attack replays every 10 frames, for example 6 times a
 		// second at 60 fps.
 		this.delay--;
-		if ((this.delay == 0))
+		if (this.delay == 0)
 		{
 			this.GetComponent<Animation>().Play("attack");
 			this.delay = 10;
@@ -91,7 +91,7 @@ public class enemy : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider otherObj)
 	{
-		if (((string) otherObj.tag == "PgetHit"))
+		if (otherObj.tag == "PgetHit")
 		{
 			player.anim = true;
 			// Each "PgetHit" contact removes 2, so the default 20 lasts 10 hits.
@@ -110,6 +110,6 @@ public class enemy : MonoBehaviour
 
 	public virtual void SethealthBar(float myHealth)
 	{
-		this.healthBar.transform.localScale = new Vector3(myHealth, (float) this.healthBar.transform.localScale.y, (float) this.healthBar.transform.localScale.z);
+		this.healthBar.transform.localScale = new Vector3(myHealth, this.healthBar.transform.localScale.y, this.healthBar.transform.localScale.z);
 	}
 }
