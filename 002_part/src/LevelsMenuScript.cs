@@ -177,23 +177,22 @@ public class LevelsMenuScript : MonoBehaviour
 	public virtual void createLevelItem(int level, float x, float y, float w, float h, GUIStyle lvltextur)
 	{
 		// Stored score for this level. A missing key gives 0, which shows no active stars.
-		int num = PlayerPrefs.GetInt("level" + level);
-		bool flag;
-		flag= default(bool);
+		int score = PlayerPrefs.GetInt("level" + level);
+		bool isLocked;
 		// A LockedLevel value of 0, including a missing key, means locked. OnGui writes a nonzero
 		// value to unlock the next level.
 		if (PlayerPrefs.GetInt("LockedLevel" + level) == 0)
 		{
-			flag = true;
+			isLocked = true;
 		}
 		else
 		{
-			flag = false;
+			isLocked = false;
 		}
 		Rect position = new Rect(x, y, w, h);
 		// The button is still drawn and takes the click when locked, but the click only acts when
 		// the level is unlocked.
-		if (GUI.Button(position, string.Empty, lvltextur) && !flag)
+		if (GUI.Button(position, string.Empty, lvltextur) && !isLocked)
 		{
 			this.isLoadingLevel = true;
 			StartCoroutine(Load());
@@ -202,37 +201,37 @@ public class LevelsMenuScript : MonoBehaviour
 			Application.LoadLevel(2);
 			PlayerPrefs.SetInt("level", level);
 		}
-		if (!flag)
+		if (!isLocked)
 		{
 			// Star rule: 50 or more gives 3 active stars, 30 to 49 gives 2, 10 to 29 gives 1, and
 			// below 10 gives none.
-			if (num >= 50)
+			if (score >= 50)
 			{
 				// Stars sit 150 reference units below the button top, 30 units apart.
 				GUI.DrawTexture(new Rect(x + (float) this.GetWidth(3f), y + (float) this.GetHeight(150), (float) this.GetWidth(30f), (float) this.GetHeight(30)), this.StarActiveTexture);
 				GUI.DrawTexture(new Rect(x + (float) this.GetWidth(33f), y + (float) this.GetHeight(150), (float) this.GetWidth(30f), (float) this.GetHeight(30)), this.StarActiveTexture);
 				GUI.DrawTexture(new Rect(x + (float) this.GetWidth(63f), y + (float) this.GetHeight(150), (float) this.GetWidth(30f), (float) this.GetHeight(30)), this.StarActiveTexture);
 			}
-			if (num >= 30 && num < 50)
+			if (score >= 30 && score < 50)
 			{
 				GUI.DrawTexture(new Rect(x + (float) this.GetWidth(3f), y + (float) this.GetHeight(150), (float) this.GetWidth(30f), (float) this.GetHeight(30)), this.StarActiveTexture);
 				GUI.DrawTexture(new Rect(x + (float) this.GetWidth(33f), y + (float) this.GetHeight(150), (float) this.GetWidth(30f), (float) this.GetHeight(30)), this.StarActiveTexture);
 				GUI.DrawTexture(new Rect(x + (float) this.GetWidth(63f), y + (float) this.GetHeight(150), (float) this.GetWidth(30f), (float) this.GetHeight(30)), this.StarTexture);
 			}
-			if (num >= 10 && num < 30)
+			if (score >= 10 && score < 30)
 			{
 				GUI.DrawTexture(new Rect(x + (float) this.GetWidth(3f), y + (float) this.GetHeight(150), (float) this.GetWidth(30f), (float) this.GetHeight(30)), this.StarActiveTexture);
 				GUI.DrawTexture(new Rect(x + (float) this.GetWidth(33f), y + (float) this.GetHeight(150), (float) this.GetWidth(30f), (float) this.GetHeight(30)), this.StarTexture);
 				GUI.DrawTexture(new Rect(x + (float) this.GetWidth(63f), y + (float) this.GetHeight(150), (float) this.GetWidth(30f), (float) this.GetHeight(30)), this.StarTexture);
 			}
-			if (num < 10)
+			if (score < 10)
 			{
 				GUI.DrawTexture(new Rect(x + (float) this.GetWidth(3f), y + (float) this.GetHeight(150), (float) this.GetWidth(30f), (float) this.GetHeight(30)), this.StarTexture);
 				GUI.DrawTexture(new Rect(x + (float) this.GetWidth(33f), y + (float) this.GetHeight(150), (float) this.GetWidth(30f), (float) this.GetHeight(30)), this.StarTexture);
 				GUI.DrawTexture(new Rect(x + (float) this.GetWidth(63f), y + (float) this.GetHeight(150), (float) this.GetWidth(30f), (float) this.GetHeight(30)), this.StarTexture);
 			}
 		}
-		if (flag)
+		if (isLocked)
 		{
 			this.buttonStyle.normal.background = (Texture2D) this.LevelLockedTexture;
 			// The padlock uses the page 1 size of 90x110 even on page 2, where buttons are
@@ -286,8 +285,8 @@ public class LevelsMenuScript : MonoBehaviour
 	/// </summary>
 	public virtual int GetHeight(int value)
 	{
-		int num = value * 100 / 480;
-		return UnityScript.Lang.UnityBuiltins.parseInt(Screen.height * num / 100);
+		int percent = value * 100 / 480;
+		return UnityScript.Lang.UnityBuiltins.parseInt(Screen.height * percent / 100);
 	}
 
 	/// <summary>
@@ -296,8 +295,8 @@ public class LevelsMenuScript : MonoBehaviour
 	/// </summary>
 	public virtual int GetWidth(float value)
 	{
-		float num = value * 100f / 800f;
-		return UnityScript.Lang.UnityBuiltins.parseInt((float) Screen.width * num / 100f);
+		float percent = value * 100f / 800f;
+		return UnityScript.Lang.UnityBuiltins.parseInt(Screen.width * percent / 100f);
 	}
 
 	/// <summary>
