@@ -78,7 +78,7 @@ public class player : MonoBehaviour {
 				if (distance <= 1.1f) {
 				} else {
 					isanimated=true;
-					transform.position = Vector3.MoveTowards (transform.position, TargetPos.transform.position, Time.deltaTime * 1);
+					transform.position = Vector3.MoveTowards (transform.position, TargetPos.transform.position, Time.deltaTime * speed);
 				}
 			} else
 				isanimated=false;
@@ -87,7 +87,7 @@ public class player : MonoBehaviour {
 
 			if (Leftrect.Contains (pos)) {
 				isanimated=true;
-				transform.Translate (-Vector3.forward * 1 * Time.deltaTime);
+				transform.Translate (-Vector3.forward * speed * Time.deltaTime);
 			} 
 		}
 	}
